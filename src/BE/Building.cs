@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace BE
+{
+	public class Building : MonoBehaviour { }
+}
