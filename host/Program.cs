@@ -55,6 +55,7 @@ public static class Program
 		}
 		Add<Collider> ("RoadCheck").gameObject.AddComponent<RoadCheckTrigger> ();
 		Add<Collider> ("House").gameObject.tag = "BuildingConnector";
+		Add<Collider> ("House2").gameObject.tag = "BuildingConnector";
 		Add<MultipleMeshScript> ("Meshes").meshes = new[] { Make ("mesh0", false), Make ("mesh1", false), Make ("mesh2", false) };
 	}
 

@@ -1,25 +1,26 @@
 using UnityEngine;
 
 /// <summary>
-/// A single flag, so a second overlapping connector leaving clears it while another still touches.
+/// Counts the overlapping connectors, so the flag stays set while another still touches.
 /// </summary>
 public class RoadCheckTrigger : MonoBehaviour
 {
 
     public bool isConnectedToRoad;
+    int connectors;
 
     void OnTriggerEnter(Collider col)
     {
         if(col.gameObject.CompareTag("BuildingConnector"))
         {
-            isConnectedToRoad = true;
+            isConnectedToRoad = ++connectors > 0;
         }
     }
     void OnTriggerExit(Collider col)
     {
         if (col.gameObject.CompareTag("BuildingConnector"))
         {
-            isConnectedToRoad = false;
+            isConnectedToRoad = --connectors > 0;
         }
 
     }

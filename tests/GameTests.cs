@@ -152,6 +152,8 @@ public class GameTests
 		Program.Send ("RoadCheck OnTriggerEnter House");
 		Assert.True (check.isConnectedToRoad);
 		Program.Send ("RoadCheck OnTriggerExit RoadA");
+		Program.Send ("RoadCheck OnTriggerEnter House2");
+		Program.Send ("RoadCheck OnTriggerExit House2");
 		Assert.True (check.isConnectedToRoad);
 		Program.Send ("RoadCheck OnTriggerExit House");
 		Assert.False (check.isConnectedToRoad);
